@@ -516,7 +516,7 @@ namespace Mokrea
         }
 
         /// <summary>
-        /// Deletes the files directly in dir.
+        /// Deletes the files in dir and in all its subdirectories. The directories themselves stay.
         /// </summary>
         void emptyOutputDir(string dir)
         {
@@ -536,7 +536,7 @@ namespace Mokrea
 
             foreach (DirectoryInfo i in dii)
             {
-                recursiveFillFnLst(i.FullName);
+                emptyOutputDir(i.FullName);
             }
         }
 

@@ -326,13 +326,18 @@ namespace Mokrea.Tests
             FrmMain form = Ready(out src, out output);
             Write(Path.Combine(src, "a.mp3"), MB);
             Write(Path.Combine(output, "old.mp3"), 10);
+            Write(Path.Combine(output, "sub", "old2.mp3"), MB * 3);
             Check(form, "cbMP3", "cbEmptyOutputDir");
 
             Assert.Equal(new[] { "Delete files confirmation:" }, Start(form, Click("No")));
             Assert.Equal(new[] { "old.mp3" }, Names(output));
 
-            Assert.Equal(new[] { "a.mp3" }, Transfer(form, Click("Yes")));
+            Check(form, "cbPreview");
+            string total = null;
+            Assert.Equal(new[] { "a.mp3" }, Transfer(form, Click("Yes"), f => { total = ((FrmFiles)f).tbFileSizeTotal.Text; Click("OK")(f); }));
             Assert.Equal(new[] { "a.mp3" }, Names(output));
+            Assert.Empty(Names(Path.Combine(output, "sub")));
+            Assert.Equal("1", total);
             form.Close();
         }
 
