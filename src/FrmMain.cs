@@ -333,14 +333,14 @@ namespace Mokrea
                 #region MATCH
                 if (tbMatch.Text.Length > 0)
                 {
-                    // Case is ignored by upper-casing both the pattern and the file name before
-                    // matching.
+                    // Case is ignored by compiling the pattern as typed with IgnoreCase and
+                    // matching it against the file name as it is.
                     if (cbMatchInsensitive.Checked)
                     {
-                        matchs = tbMatch.Text.ToUpper();
-                        regex = new Regex(matchs);
+                        matchs = tbMatch.Text;
+                        regex = new Regex(matchs, RegexOptions.IgnoreCase);
 
-                        if (!regex.IsMatch(fi.Name.ToUpper()))
+                        if (!regex.IsMatch(fi.Name))
                         {
                             return true;
                         }
@@ -376,10 +376,10 @@ namespace Mokrea
                 {
                     if (cbDontMatchInsensitive.Checked)
                     {
-                        dontMatchs = tbDontMatch.Text.ToUpper();
-                        regex = new Regex(dontMatchs);
+                        dontMatchs = tbDontMatch.Text;
+                        regex = new Regex(dontMatchs, RegexOptions.IgnoreCase);
 
-                        if (regex.IsMatch(fi.Name.ToUpper()))
+                        if (regex.IsMatch(fi.Name))
                         {
                             return true;
                         }

@@ -254,6 +254,14 @@ namespace Mokrea.Tests
             TextBox match = Get<TextBox>(form, "tbMatch");
             TextBox dontMatch = Get<TextBox>(form, "tbDontMatch");
 
+            match.Text = @"^\d";
+            Assert.Equal(new[] { "01 intro.mp3" }, Transfer(form));
+
+            match.Text = "";
+            dontMatch.Text = @"^\d";
+            Assert.Equal(new[] { "song.mp3" }, Transfer(form));
+
+            dontMatch.Text = "";
             match.Text = "SoNg";
             Assert.Equal(new[] { "song.mp3" }, Transfer(form));
 
@@ -261,8 +269,9 @@ namespace Mokrea.Tests
             Assert.Empty(Transfer(form));
 
             match.Text = "";
-            dontMatch.Text = "INTRO";
-            Assert.Equal(new[] { "song.mp3" }, Transfer(form));
+            dontMatch.Text = "SoNg";
+            Get<CheckBox>(form, "cbDontMatchInsensitive").Checked = false;
+            Assert.Equal(new[] { "01 intro.mp3", "song.mp3" }, Transfer(form));
             form.Close();
         }
 
