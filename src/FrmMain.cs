@@ -55,6 +55,7 @@ namespace Mokrea
             {
                 FrmLicense formLicense = new FrmLicense();
                 formLicense.ShowDialog();
+                formLicense.Dispose();
 
                 if (!FrmLicense.Agree)
                     MustSave = false;
@@ -140,6 +141,7 @@ namespace Mokrea
 
             formFiles.Started = true;
             formFiles.ShowDialog();
+            formFiles.Dispose();
         }
 
         /// <summary>
@@ -178,26 +180,42 @@ namespace Mokrea
             }
             else
             {
+                // An empty limit or size box counts as 0, which means no limit.
+                foreach (MaskedTextBox box in new MaskedTextBox[] { mtbTransferenceLimit, mtbMinimumFileSize, mtbMaximumFileSize })
+                    if (box.Text.Trim() == "")
+                        box.Text = "0";
+
                 blockUserInteraction();
 
-                if (cbEmptyOutputDir.Checked)
+                try
                 {
-                    // Confirmation comes before anything is deleted. Answering No restores the UI
-                    // and returns before the source is scanned.
-                    if (MessageBox.Show("Are you sure you want to delete all the file in the directory " + fbdOutputDir.SelectedPath + " ?", "Delete files confirmation:", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (cbEmptyOutputDir.Checked)
                     {
-                        // Lets the closed message box repaint before the deletion starts.
-                        Application.DoEvents();
-                        emptyOutputDir(fbdOutputDir.SelectedPath.ToString());
+                        // Confirmation comes before anything is deleted. Answering No restores the UI
+                        // and returns before the source is scanned.
+                        if (MessageBox.Show("Are you sure you want to delete all the file in the directory " + fbdOutputDir.SelectedPath + " ?", "Delete files confirmation:", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        {
+                            // Lets the closed message box repaint before the deletion starts.
+                            Application.DoEvents();
+                            emptyOutputDir(fbdOutputDir.SelectedPath.ToString());
+                        }
+                        else
+                        {
+                            allowUserInteraction();
+                            return; //abort!!
+                        }
                     }
-                    else
-                    {
-                        allowUserInteraction();
-                        return; //abort!!
-                    }
-                }
 
-                fillFlLst();
+                    fillFlLst();
+                }
+                catch (Exception ex)
+                {
+                    // A folder that can't be read or a file that can't be deleted stops the
+                    // transfer before anything is copied.
+                    MessageBox.Show(ex.Message, "Warning!");
+                    allowUserInteraction();
+                    return;
+                }
 
                 if (cbRandom.Checked)
                 {
@@ -276,6 +294,7 @@ namespace Mokrea
                 allowUserInteraction();
 
                 formInfo.ShowDialog();
+                formInfo.Dispose();
             }
         }
 

@@ -308,6 +308,12 @@ namespace Mokrea.Tests
 
             Assert.Equal(2, Transfer(form).Count);
             Assert.Equal(2, Names(output).Length);
+
+            // Emptied boxes count as 0, no limit.
+            foreach (string box in new[] { "mtbTransferenceLimit", "mtbMinimumFileSize", "mtbMaximumFileSize" })
+                Get<MaskedTextBox>(form, box).Text = "";
+
+            Assert.Equal(3, Transfer(form).Count);
             form.Close();
         }
 
@@ -378,7 +384,7 @@ namespace Mokrea.Tests
         }
 
         [Fact]
-        public void AFailedCopyIsReportedAndStopsTheTransfer()
+        public void AFailedCopyOrScanIsReportedAndStopsTheTransfer()
         {
             string src, output;
             FrmMain form = Ready(out src, out output);
@@ -390,6 +396,10 @@ namespace Mokrea.Tests
             List<string> listed = new List<string>();
             Assert.Equal(new[] { "Warning!", "Files copied" }, Start(form, Click("OK"), Listed(listed)));
             Assert.Empty(listed);
+
+            Directory.Delete(src, true);
+            Assert.Equal(new[] { "Warning!" }, Start(form, Click("OK")));
+            Assert.True(form.Enabled);
             form.Close();
         }
     }
