@@ -106,9 +106,9 @@ namespace Mokrea
             Def.FileCopiedSizeSum = 0;
 
             if (cbIncludeSubdirs.Checked)
-                recursiveFillFnLst(fbdSourceDir.SelectedPath.ToString());
+                recursiveFillFnLst(fbdSourceDir.SelectedPath);
             else
-                standardFillFnLst(fbdSourceDir.SelectedPath.ToString());
+                standardFillFnLst(fbdSourceDir.SelectedPath);
         }
 
         private void preview()
@@ -174,7 +174,7 @@ namespace Mokrea
             Def.FileAddedSizeSum = 0;
 
             // Both folders must be chosen before any deletion or scan starts.
-            if (fbdSourceDir.SelectedPath.ToString() == "" || fbdOutputDir.SelectedPath.ToString() == "")
+            if (fbdSourceDir.SelectedPath == "" || fbdOutputDir.SelectedPath == "")
             {
                 MessageBox.Show("You must select the source and output directory first", "Sorry :(");
             }
@@ -197,7 +197,7 @@ namespace Mokrea
                         {
                             // Lets the closed message box repaint before the deletion starts.
                             Application.DoEvents();
-                            emptyOutputDir(fbdOutputDir.SelectedPath.ToString());
+                            emptyOutputDir(fbdOutputDir.SelectedPath);
                         }
                         else
                         {
@@ -270,14 +270,14 @@ namespace Mokrea
                     {
                         // Overwrite is allowed, so a file of the same name already in the output
                         // directory is replaced without asking.
-                        if (!fileCopy(temp.FullName, fbdOutputDir.SelectedPath.ToString() + "\\" + temp.Name))
+                        if (!fileCopy(temp.FullName, fbdOutputDir.SelectedPath + "\\" + temp.Name))
                             break;
                         else
                             Def.CpFlLst.Add(temp);
                     }
                     else
                     {
-                        if (!fileCopy(temp.FullName, fbdOutputDir.SelectedPath.ToString() + "\\" + Def.LastDirectoryConcatFilename(temp.FullName)))
+                        if (!fileCopy(temp.FullName, fbdOutputDir.SelectedPath + "\\" + Def.LastDirectoryConcatFilename(temp.FullName)))
                             break;
                         else
                             Def.CpFlLst.Add(temp);
