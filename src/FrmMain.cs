@@ -61,8 +61,6 @@ namespace Mokrea
                     MustSave = false;
             }
 
-            RNG rng = new RNG();
-
             Def.config.ApplicationDir = Environment.CurrentDirectory;
 
             // If loading fails, the controls keep their designer defaults. Those defaults are 0
