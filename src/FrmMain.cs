@@ -341,8 +341,6 @@ namespace Mokrea
             //Regular expressions
             //----------------------
 
-            string matchs;
-            string dontMatchs;
             Regex regex;
 
             try
@@ -354,8 +352,7 @@ namespace Mokrea
                     // matching it against the file name as it is.
                     if (cbMatchInsensitive.Checked)
                     {
-                        matchs = tbMatch.Text;
-                        regex = new Regex(matchs, RegexOptions.IgnoreCase);
+                        regex = new Regex(tbMatch.Text, RegexOptions.IgnoreCase);
 
                         if (!regex.IsMatch(fi.Name))
                         {
@@ -364,8 +361,7 @@ namespace Mokrea
                     }
                     else
                     {
-                        matchs = tbMatch.Text;
-                        regex = new Regex(matchs);
+                        regex = new Regex(tbMatch.Text);
 
                         if (!regex.IsMatch(fi.Name))
                         {
@@ -393,8 +389,7 @@ namespace Mokrea
                 {
                     if (cbDontMatchInsensitive.Checked)
                     {
-                        dontMatchs = tbDontMatch.Text;
-                        regex = new Regex(dontMatchs, RegexOptions.IgnoreCase);
+                        regex = new Regex(tbDontMatch.Text, RegexOptions.IgnoreCase);
 
                         if (regex.IsMatch(fi.Name))
                         {
@@ -403,8 +398,7 @@ namespace Mokrea
                     }
                     else
                     {
-                        dontMatchs = tbDontMatch.Text;
-                        regex = new Regex(dontMatchs);
+                        regex = new Regex(tbDontMatch.Text);
 
                         if (regex.IsMatch(fi.Name))
                         {
